@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Bonus_Base{
+	static bool startUnnormal;
+
+	public bool StartUnnormal{
+		set{startUnnormal = value;}
+		get{return startUnnormal;}
+	}
+}

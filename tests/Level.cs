@@ -39,13 +39,14 @@ static class Level
         return Add<Menu>(m => { m.menuBanner = banner; m.ads = ads; });
     }
 
-    /// <summary>The ghost hunting the player, who carries Walk, its camera and controls.</summary>
+    /// <summary>The ghost, placed away from the player, who carries Walk, its camera and controls.</summary>
     public static GeistKI Ghost()
     {
         Walk walk = Add<Walk>();
         return Add<GeistKI>(g =>
         {
             g.gameObject.AddComponent<Animation>();
+            g.transform.position = new Vector3(100, 0, 100);
             g.walk = walk;
             g.playerPos = walk.transform;
             g.cam = walk.cam;

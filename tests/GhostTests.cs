@@ -89,6 +89,29 @@ public class GhostTests
     }
 
     [Fact]
+    public void SeenGhost_RaisesItsSounds_AndShocksWhenClose()
+    {
+        GeistKI ghost = Level.Ghost();
+        Engine.Step(0.05f);
+        ghost.modeCounter = 0;
+        Engine.Run(0.1f);
+        Level.Seen(ghost);
+        Engine.Run(0.5f);
+        Assert.InRange(ghost.ghostVisibleSound.volume, 0.05f, 0.2f);
+        ghost.Mode = 0;
+        Engine.Step(0.05f);
+        ghost.modeCounter = 1000;
+        ghost.transform.position = new Vector3(3, 1.5f, 4);
+        Engine.Run(15.5f);
+        Assert.Equal(ghost.shockClip, ghost.shockSnd.clip);
+        Assert.True(ghost.shockSnd.isPlaying);
+        Assert.InRange(ghost.schrillSound.volume, 0.3f, 0.41f);
+        Level.Seen(ghost, false);
+        Engine.Run(2.5f);
+        Assert.True(ghost.schrillSound.volume < 0.01f);
+    }
+
+    [Fact]
     public void Escape_ShowsAnAd_AndLoadsTheMenuAfterOneAndAHalfSeconds()
     {
         GeistKI ghost = Level.Ghost();

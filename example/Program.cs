@@ -25,8 +25,7 @@ static class Program
     static void Click(Drawn d)
     {
         Engine.Click(d.rect.x + d.rect.width / 2, d.rect.y + d.rect.height / 2);
-        Engine.Step(0.05f);
-        Engine.Step(0.05f);
+        Engine.Run(0.1f);
     }
 
     static void Main()
@@ -38,10 +37,7 @@ static class Program
         menu.ads = ads;
         Engine.Fill(menu);
 
-        for (int frame = 0; frame < 50; frame++)
-        {
-            Engine.Step(0.05f);
-        }
+        Engine.Run(2.5f);
         Show("Start page");
         Console.WriteLine("Banner shown: " + BannerView.shown);
 

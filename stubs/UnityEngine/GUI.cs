@@ -4,7 +4,6 @@ namespace UnityEngine
     public enum ScaleMode
     {
         StretchToFill,
-        ScaleAndCrop,
         ScaleToFit,
     }
 

@@ -26,7 +26,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b) => From(a.ToNumerics() - b.ToNumerics());
         public static Vector3 operator -(Vector3 a) => From(-a.ToNumerics());
         public static Vector3 operator *(Vector3 a, float d) => From(a.ToNumerics() * d);
-        public static Vector3 operator *(float d, Vector3 a) => a * d;
 
         internal N.Vector3 ToNumerics() => new N.Vector3(x, y, z);
         internal static Vector3 From(N.Vector3 v) => new Vector3(v.X, v.Y, v.Z);

@@ -31,7 +31,7 @@ static class Level
         return script;
     }
 
-    /// <summary>The menu scene: the banner, the ads and the menu that uses both.</summary>
+    /// <summary>The menu scene: the banner (first, since its Start clears the ShowMe that Menu.Start sets), the ads and the menu.</summary>
     public static Menu Menu()
     {
         MenuBanner banner = Add<MenuBanner>();

@@ -28,6 +28,10 @@ public class MenuBanner : MonoBehaviour {
 
 
 	}
+
+	void OnDestroy () {
+		bannerView.Destroy();
+	}
 	
 	// Update is called once per frame
 	void Update () {

@@ -181,7 +181,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Banner_ShowsWhileTheMenuAsks_AndHidesWhenALevelStarts()
+    public void Banner_ShowsWhileTheMenuAsks_HidesWhenALevelStarts_AndIsNotMadeTwice()
     {
         Level.Menu();
         Engine.Step(0.05f);
@@ -191,6 +191,11 @@ public class MenuTests
         Level.Click(Tiles()[0]);
         Engine.Step(0.05f);
         Assert.False(BannerView.shown);
+        int banners = BannerView.live;
+        Engine.Reset();
+        Level.Menu();
+        Engine.Step(0.05f);
+        Assert.Equal(banners, BannerView.live);
     }
 
     [Fact]

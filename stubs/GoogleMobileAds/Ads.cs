@@ -21,9 +21,12 @@ namespace GoogleMobileAds.Api
     {
         /// <summary>Whether the last banner was asked to show rather than hide.</summary>
         public static bool shown;
+        /// <summary>How many banners were made and not destroyed.</summary>
+        public static int live;
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
+            live++;
         }
 
         public void LoadAd(AdRequest request)
@@ -38,6 +41,11 @@ namespace GoogleMobileAds.Api
         public void Hide()
         {
             shown = false;
+        }
+
+        public void Destroy()
+        {
+            live--;
         }
     }
 

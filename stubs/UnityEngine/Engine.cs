@@ -109,9 +109,14 @@ namespace UnityEngine
             return component;
         }
 
-        /// <summary>Forgets every object, input, drawing and request, as a new scene would; saved preferences stay.</summary>
+        /// <summary>Ends the scene as loading a new one would (OnDestroy for each started script), then forgets every
+        /// object, input, drawing and request; saved preferences stay.</summary>
         public static void Reset()
         {
+            foreach (MonoBehaviour script in started)
+            {
+                Call(script, "OnDestroy");
+            }
             scripts.Clear();
             started.Clear();
             held.Clear();

@@ -438,7 +438,7 @@ public class GeistKI : MonoBehaviour {
 
 	void LookToGhost()
 	{
-		cam.transform.localRotation = new Quaternion(0,0,0,0);
+		cam.transform.localRotation = Quaternion.identity;
 		DisableControl();
 		Quaternion newRotation;
 		newRotation = Quaternion.LookRotation(new Vector3(this.transform.position.x,this.transform.position.y+2.5f,this.transform.position.z) - playerPos.transform.position);

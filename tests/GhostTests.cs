@@ -78,9 +78,9 @@ public class GhostTests
         Assert.True(ghost.walk.IsDead);
         Assert.False(ghost.fpc.enabled);
         Assert.False(ghost.joy1.enabled || ghost.joy2.enabled);
+        Engine.Run(3.5f);
         Vector3 look = ghost.playerPos.rotation * Vector3.forward;
         Assert.Equal(1, (look.x + 2 * look.z) / MathF.Sqrt(5), 2);
-        Engine.Run(3.5f);
         Assert.Contains(Engine.drawn, d => d.texture == ghost.blackTex && d.color.a > 0);
         Assert.Null(Engine.levelLoaded);
         Engine.Run(3);

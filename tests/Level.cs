@@ -39,10 +39,11 @@ static class Level
         return Add<Menu>(m => { m.menuBanner = banner; m.ads = ads; });
     }
 
-    /// <summary>The ghost, placed away from the player, who carries Walk, its camera and controls.</summary>
+    /// <summary>The ghost, placed away from the player, who carries Walk, its camera (a child) and controls.</summary>
     public static GeistKI Ghost()
     {
         Walk walk = Add<Walk>();
+        walk.cam.transform.parent = walk.transform;
         return Add<GeistKI>(g =>
         {
             g.gameObject.AddComponent<Animation>();

@@ -64,6 +64,10 @@ namespace UnityEngine
             return From(N.Quaternion.Normalize(N.Quaternion.Slerp(a.ToNumerics(), b.ToNumerics(), t)));
         }
 
+        public static Quaternion Inverse(Quaternion rotation) => From(N.Quaternion.Inverse(rotation.ToNumerics()));
+
+        public static Quaternion operator *(Quaternion lhs, Quaternion rhs) => From(N.Quaternion.Concatenate(rhs.ToNumerics(), lhs.ToNumerics()));
+
         public static Vector3 operator *(Quaternion rotation, Vector3 point) => Vector3.From(N.Vector3.Transform(point.ToNumerics(), rotation.ToNumerics()));
 
         N.Quaternion ToNumerics() => new N.Quaternion(x, y, z, w);

@@ -78,15 +78,20 @@ namespace UnityEngine
     {
     }
 
-    /// <summary>No parenting: local and world values are the same.</summary>
+    /// <summary>A child's world rotation follows its parent's; positions are the same local and world.</summary>
     public class Transform : Component
     {
         Vector3 place;
         Quaternion turn = Quaternion.identity;
+        public Transform parent;
 
         public Vector3 position { get => place; set => place = value; }
         public Vector3 localPosition { get => place; set => place = value; }
-        public Quaternion rotation { get => turn; set => turn = value; }
+        public Quaternion rotation
+        {
+            get => parent == null ? turn : parent.rotation * turn;
+            set => turn = parent == null ? value : Quaternion.Inverse(parent.rotation) * value;
+        }
         public Quaternion localRotation { get => turn; set => turn = value; }
 
         public void LookAt(Vector3 worldPosition)

@@ -351,7 +351,7 @@ public class Menu : MonoBehaviour {
 		if(jp.Y < jp.W){
 			jp.Y = jp.W;
 		}
-		if(Screen.height - jp.Y > Screen.height - jp.W){
+		if(jp.Y > Screen.height - jp.W){
 			jp.Y = Screen.height - jp.W;
 		}
 

@@ -36,7 +36,6 @@ public class MENUAD : MonoBehaviour {
 			interstitial = new InterstitialAd("YOUR_ADMOB_INTERSTITIAL_ID");
 			request = new AdRequest.Builder().Build();
 			interstitial.LoadAd(request);
-			interstitial.Show();
 		}
 		
 	}

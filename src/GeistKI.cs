@@ -67,7 +67,7 @@ public class GeistKI : MonoBehaviour {
 		}
 		if(exitPressed)
 		{	
-			exitCounter += Time.deltaTime*1.0f;
+			exitCounter += Time.deltaTime;
 			// Gives the ad 1.5 seconds before the menu loads.
 			if(exitCounter >= 1.5f)
 			{
@@ -440,8 +440,7 @@ public class GeistKI : MonoBehaviour {
 	{
 		cam.transform.localRotation = Quaternion.identity;
 		DisableControl();
-		Quaternion newRotation;
-		newRotation = Quaternion.LookRotation(new Vector3(this.transform.position.x,this.transform.position.y+2.5f,this.transform.position.z) - playerPos.transform.position);
+		Quaternion newRotation = Quaternion.LookRotation(new Vector3(this.transform.position.x,this.transform.position.y+2.5f,this.transform.position.z) - playerPos.transform.position);
 		// Zeroing x and z keeps the forced turn to a yaw only.
 		newRotation.x = 0;
 		newRotation.z = 0;
@@ -577,7 +576,7 @@ public class GeistKI : MonoBehaviour {
 		{
 			geistRauschen.Play ();
 		}
-		rauschenCounter += (360/30)*Time.deltaTime;
+		rauschenCounter += 12*Time.deltaTime;
 		if(rauschenCounter >= 1)
 		{
 			rauschenCounter = 0;

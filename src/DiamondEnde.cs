@@ -49,8 +49,8 @@ public class DiamondEnde : MonoBehaviour {
 	}
 	
 	void Update () {
-		// DiamondBase is created fresh here, so this check only sees placements made elsewhere if
-		// its counters are shared between instances.
+		// DiamondBase's counters are shared by all instances, so this sees the candles placed by
+		// every DiamondPlace.
 		if(diamondBase.MaxDiamond < 1)
 		{
 			// 33 is the marker for completion, so the save is written only on the first frame that
